@@ -192,9 +192,10 @@ public class HomeController : MonoBehaviour
         // no-coins window opens instead.
         if (PlayerController.Instance.CurrentPlayerData.CurrencyQuantity >= CurrentObjectToBuy.Price)
         {
-            // Currency is removed before ResetObjects and the coin label refresh, so both read the
-            // new state.
+            // The price is taken and the object marked achieved before ResetObjects and the coin
+            // label refresh, so both read the new state.
             PlayerController.Instance.RemoveCurrency(CurrentObjectToBuy.Price);
+            PlayerController.Instance.SetPrecastObjectState(CurrentObjectToBuy.MyIndex, true);
             ResetObjects();
             ResetCoinsText();
 
@@ -210,6 +211,7 @@ public class HomeController : MonoBehaviour
 
     public void OpenObject(int index)
     {
+        PlayerController.Instance.SetPrecastObjectState(index, true);
         ResetObjects();
         ResetCoinsText();
     }
@@ -227,11 +229,13 @@ public class HomeController : MonoBehaviour
     public void EnableNoCoinsWindow(bool value)
     {
         NoCoinsWindow.SetActive(value);
+        Game.AnyWindowActive = value;
     }
 
     public void EnableWantToBuyWindow(bool value)
     {
         WantToBuyWindow.SetActive(value);
+        Game.AnyWindowActive = value;
     }
 
     public void EnableWorldSelect(bool value)
