@@ -28,7 +28,7 @@ public static class Program
 
         ScenesController.LoadSceneAsync(Scenes.Home);
         HomeController home = SceneBuilder.Home();
-        Console.WriteLine("Home: coins " + home.CoinsText.text + ", shop pages " + home.ShopPageSwithcer.MaxPages);
+        Console.WriteLine("Home: coins " + home.CoinsText.text + ", shop pages " + home.ShopPageSwitcher.MaxPages);
         foreach (HomeObject item in home.Objects)
         {
             Console.WriteLine("  " + item.name + ": " + (item.Enable ? "in the room" : "shop slot at " + item.ShopObject.transform.localPosition + ", price " + item.PriceText.text));

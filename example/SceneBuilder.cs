@@ -61,7 +61,7 @@ public static class SceneBuilder
         home.StepPosition = new Vector3(200, 0);
         home.ShopMainObject = New("Shop", home.transform, true);
         home.ShopPage = New("Shop Page", home.ShopMainObject.transform, true);
-        home.ShopPageSwithcer = Pages(home.ShopPage.transform);
+        home.ShopPageSwitcher = Pages(home.ShopPage.transform);
         home.Objects = new List<HomeObject>();
         for (int i = 0; i < ObjectsCount; i++)
         {

@@ -61,7 +61,7 @@ public class HomeController : MonoBehaviour
 
     [SerializeField]
     private PagesSwitcher shopPageSwitcher;
-    public PagesSwitcher ShopPageSwithcer { get { return shopPageSwitcher; } set { shopPageSwitcher = value; } }
+    public PagesSwitcher ShopPageSwitcher { get { return shopPageSwitcher; } set { shopPageSwitcher = value; } }
 
     [SerializeField]
     private GameObject shopPage;
@@ -79,7 +79,7 @@ public class HomeController : MonoBehaviour
     {
         instance = this;
 
-        ShopPageSwithcer.CurrentPage = 0;
+        ShopPageSwitcher.CurrentPage = 0;
 
         LoadObjects();
         ResetCoinsText();
@@ -123,8 +123,8 @@ public class HomeController : MonoBehaviour
         {
             // MaxPages is the unachieved count minus 3. For example, 5 unachieved objects give 2
             // pages. With 1 to 3 left, it is zero or negative.
-            ShopPageSwithcer.MaxPages = index - 3;
-            ShopPageSwithcer.SetPage();
+            ShopPageSwitcher.MaxPages = index - 3;
+            ShopPageSwitcher.SetPage();
         }
         else
         {
@@ -164,13 +164,13 @@ public class HomeController : MonoBehaviour
 
         if (index > 0)
         {
-            ShopPageSwithcer.MaxPages = index - 3;
+            ShopPageSwitcher.MaxPages = index - 3;
             // Keeps the current page in range when the strip shrinks. For example, if MaxPages
             // drops to 2 while on page 3, the page becomes 1.
-            if(ShopPageSwithcer.CurrentPage > ShopPageSwithcer.MaxPages - 1)
+            if(ShopPageSwitcher.CurrentPage > ShopPageSwitcher.MaxPages - 1)
             {
-                ShopPageSwithcer.CurrentPage = ShopPageSwithcer.MaxPages - 1;
-                ShopPageSwithcer.SetPage();
+                ShopPageSwitcher.CurrentPage = ShopPageSwitcher.MaxPages - 1;
+                ShopPageSwitcher.SetPage();
             }
         }
         else

@@ -15,7 +15,7 @@ public class HomeTests : GameTests
         Assert.True(home.Objects[5].MainObject.activeSelf);
         Assert.Equal(new Vector3(-300, 0), home.Objects[1].ShopObject.transform.localPosition);
         Assert.Equal(new Vector3(-100, 0), home.Objects[3].ShopObject.transform.localPosition);
-        Assert.Equal(1, home.ShopPageSwithcer.MaxPages);
+        Assert.Equal(1, home.ShopPageSwitcher.MaxPages);
 
         for (int i = 0; i < SceneBuilder.ObjectsCount; i++)
         {
@@ -84,7 +84,7 @@ public class HomeTests : GameTests
     public void ArrowsStayInRangeAndAShrinkingStripKeepsThePageInRange()
     {
         HomeController home = SceneBuilder.Home();
-        PagesSwitcher pages = home.ShopPageSwithcer;
+        PagesSwitcher pages = home.ShopPageSwitcher;
         pages.PreviousPage();
         Assert.Equal(0, pages.CurrentPage);
         pages.NextPage();
