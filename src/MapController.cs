@@ -86,7 +86,7 @@ public class MapController : MonoBehaviour
         for (int i = 0; i < MapEvents.Count; i++)
         {
             // Stops after the first event that fires, so only one event runs per map load.
-            if(MapEvents[i].Intialize())
+            if(MapEvents[i].Initialize())
             {
                 break;
             }

@@ -28,7 +28,7 @@ public class MapEvent
     private UnityEvent achievedEvent;
     public UnityEvent AchievedEvent { get { return achievedEvent; } set { achievedEvent = value; } }
 
-    public bool Intialize()
+    public bool Initialize()
     {
         LevelData levelData = PlayerController.Instance.GetLevelState(WorldToAchieved, LevelToAchieved);
 
