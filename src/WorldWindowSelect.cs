@@ -34,7 +34,7 @@ public class WorldWindowSelect : WindowSelect
     private void OnDisable()
     {
         // Restores the scale so a hover enlargement does not persist after the panel is hidden.
-        gameObject.transform.localScale = new Vector3(1, 1, 1);
+        gameObject.transform.localScale = Vector3.one;
     }
 
     public void Initialize(bool value)
